@@ -64,6 +64,7 @@ public class GUIManager : MonoBehaviour
 		adbool1 = true;
 		OnMain = false;
 		completepanel = GameObject.Find ("CompletePanel");
+		completepanel.SetActive (false);
 		Admob.Instance ().removeBanner("loadingGUI");
        bikebox = GameObject.Find("bikebox");
         boxcontainer = GameObject.Find("boxcontainer");
@@ -116,6 +117,7 @@ public class GUIManager : MonoBehaviour
 		totalrings.text = RingScript.levelRings.ToString ();
 		RingsCounter.text = RingScript.RingsCounter.ToString ();
 		if (RingScript.levelComplete == true) {
+			completepanel.SetActive (true);
 		}
 
 			// loadtime is never assigned, so it starts at 0 and goes negative on the first frame;
