@@ -73,7 +73,8 @@ public class GarageTests : Screen {
 	[Fact]
 	public void TheBikeOnShowTurnsBySpeedEachFrame () {
 		Load (1);
+		GameObject.Find ("Bike1").GetComponent<BikeRotationScript> ().speed = 2;
 		Scenes.Run (2);
-		Assert.Equal (-3, GameObject.Find ("Bike1").transform.eulerAngles.y);
+		Assert.Equal (-5, GameObject.Find ("Bike1").transform.eulerAngles.y);
 	}
 }

@@ -41,14 +41,17 @@ public class PlayTests : Screen {
 	}
 
 	[Fact]
-	public void PauseStopsTimeAfterASecondAndTheButtonsSwapSoundAndSteering () {
+	public void PauseStopsTimeAndFuelAfterASecondAndTheButtonsSwapSoundAndSteering () {
 		Load (3);
 		Press ("Pause");
 		Assert.True (Shown ("pausepanel") && AudioListener.pause && !Shown ("controls"));
 		Scenes.Run (58);
 		Assert.Equal (1, Time.timeScale);
-		Scenes.Run (1);
+		Scenes.Run (2);
 		Assert.Equal (0, Time.timeScale);
+		float fuel = GameObject.Find ("healthSlider").GetComponent<Slider> ().value;
+		Scenes.Run (60);
+		Assert.Equal (fuel, GameObject.Find ("healthSlider").GetComponent<Slider> ().value);
 		Press ("OnResume");
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (Shown ("controls") && !Shown ("pausepanel") && !AudioListener.pause);
