@@ -26,6 +26,7 @@ public class PlayTests : Screen {
 		GameObject panel = GameObject.FindObjectsOfType<GUIManager> ()[0].completepanel;
 		Assert.False (panel.activeSelf);
 		GameObject.Find ("Ring1").GetComponent<RingScript> ().OnTriggerEnter (new GameObject ("rock").AddComponent<Collider> ());
+		Assert.True (Shown ("Ring1"));
 		Scenes.Touch ("Ring1");
 		Scenes.Touch ("Ring2");
 		Scenes.Run (1);
