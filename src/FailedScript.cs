@@ -53,7 +53,8 @@ public class FailedScript : MonoBehaviour
         arrowfill.SetActive(false);
         hosla = false;
         NoMoreRefilsYouHave.SetActive(false);
-        // Two refills per run; each OnRefiil call with an empty tank uses one.
+        // Two refills per run; each OnRefiil call with an empty tank uses one, but not while a
+        // refill is still filling it (refillnow).
         RefillsCounter = 2;
         Refillingpanel.SetActive(false);
         OnPetrol = false;
@@ -133,7 +134,7 @@ public class FailedScript : MonoBehaviour
         // would never fire.
         Time.timeScale = 1;
 
-      if(healthSlider.value==0)
+      if(healthSlider.value==0 && !refillnow)
         {
             if (RefillsCounter > 0)
             {

@@ -83,7 +83,8 @@ public class GUIManager : MonoBehaviour
 
 		AudioListener.pause = true;
 		// Audio is paused and then unpaused a few lines later in the same frame, so the listener
-		// ends up unpaused; this delayed call sets it unpaused again after 5 seconds.
+		// ends up unpaused; this delayed call sets it unpaused again after 5 seconds, unless
+		// offvolume or Pause cancels it first.
 		Invoke ("waitkrobhai",5f);
 		//Enable Controls...
 		controls.SetActive (true);
@@ -187,7 +188,7 @@ public class GUIManager : MonoBehaviour
 			if (Advertisement.IsReady()) {
 				Advertisement.Show();
 				adbool1 = false;
-			} else if(adbool1){
+			} else if(!HZInterstitialAd.isAvailable()){
 				StartAppWrapper.showSplash();
 				StartAppWrapper.loadAd();
 				adbool1 = false;
@@ -201,6 +202,7 @@ public class GUIManager : MonoBehaviour
 		FailedScript.OnPetrol = false;
 		pausepanel.SetActive (true);
 		AudioListener.pause = true;
+		CancelInvoke ("waitkrobhai");
 		controls.SetActive (false);
 		// The freeze is delayed by 1 second, most likely so the pause panel and its UI can settle
 		// while time still runs at normal speed.
@@ -212,6 +214,7 @@ public class GUIManager : MonoBehaviour
 		OnVolumebar.SetActive (false);
 		offvolumebar.SetActive (true);
 		AudioListener.pause = true;
+		CancelInvoke ("waitkrobhai");
 	}
 
 	public void OnVolume(){
@@ -226,6 +229,7 @@ public class GUIManager : MonoBehaviour
 		Admob.Instance ().removeBanner("playmode2");
 		if (PlayerPrefs.GetInt("ADSUNLOCK") != 1) {
 		}
+		CancelInvoke ("waitbhai");
 		Time.timeScale = 1;
 		AudioListener.pause = false;
 		pausepanel.SetActive (false);
@@ -244,7 +248,9 @@ public class GUIManager : MonoBehaviour
 			// The pause panel closes after 1 second; Time.timeScale is set to 1 first, so the
 			// delayed call does fire.
 			Invoke ("waitnew", 1f);
+			CancelInvoke ("waitbhai");
 			Time.timeScale = 1;
+			AudioListener.pause = false;
 			controls.SetActive(true);
 
 
@@ -259,7 +265,9 @@ public class GUIManager : MonoBehaviour
 			ringTilt.SetActive (false);
 			ringbuttton.SetActive (true);
 			Invoke ("waitnew", 1f);	
+			CancelInvoke ("waitbhai");
 			Time.timeScale = 1;
+			AudioListener.pause = false;
 			controls.SetActive(true);
 		
 		}

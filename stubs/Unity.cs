@@ -47,6 +47,10 @@ namespace UnityEngine {
 		public void Invoke (string methodName, float time) {
 			Engine.invokes.Add ((this, methodName, Engine.now + time));
 		}
+
+		public void CancelInvoke (string methodName) {
+			Engine.invokes.RemoveAll (i => i.script == this && i.method == methodName);
+		}
 	}
 
 	public class GameObject : Object {

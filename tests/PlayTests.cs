@@ -64,6 +64,13 @@ public class PlayTests : Screen {
 		Assert.True (Shown ("ringTilt") && !Shown ("left") && !Shown ("right") && !Shown ("ringbuttton"));
 		Press ("OnButtonControl");
 		Assert.True (Shown ("left") && Shown ("right") && Shown ("ringbuttton") && !Shown ("ringTilt"));
+		// Leaving the pause panel within its first second: the pending freeze is cancelled.
+		Press ("Pause", "OnResume");
+		Scenes.Run (60);
+		Assert.Equal (1, Time.timeScale);
+		Press ("Pause", "OnTiltControl");
+		Scenes.Run (60);
+		Assert.True (Time.timeScale == 1 && !AudioListener.pause && !Shown ("pausepanel"));
 	}
 
 	[Fact]
@@ -79,9 +86,10 @@ public class PlayTests : Screen {
 			Scenes.Run (3050);
 			Assert.Equal (0, tank.value);
 			Assert.True (Shown ("rifillbutton") && Shown ("rokdoPanel"));
-			Press ("OnRefiil");
+			// A second press while the tank fills uses no refill.
+			Press ("OnRefiil", "OnRefiil");
 			Assert.True (Shown ("Refillingpanel"));
-			Scenes.Run (419);
+			Scenes.Run (418);
 			Assert.Equal (30, tank.value);
 			Assert.False (Shown ("Refillingpanel") || Shown ("rifillbutton"));
 		}
